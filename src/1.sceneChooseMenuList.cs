@@ -72,6 +72,7 @@ public class sceneChooseMenuList : MonoBehaviour
             }
             newBlock[0] = true;
             PlayerPrefx.SetBoolArray(RuntimeServices.op_Addition(SelectGameName, "blockedLevel"), newBlock);
+            blockedLevel = newBlock;
         }
         UnityEngine.Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(SelectGameName, " : blocklvl length : "), blockedLevel.Length), "durum : "), startGameCount));
         gameImageRender = gameImage.GetComponent(typeof(SpriteRenderer)) as UnityEngine.SpriteRenderer;
@@ -162,8 +163,8 @@ public class sceneChooseMenuList : MonoBehaviour
     {
         // Nothing is loaded here; the choice is only written under the chooseLevel keys.
         UnityEngine.PlayerPrefs.SetString("chooseLevelName", lvlName);
-        UnityEngine.PlayerPrefs.GetFloat("chooseLevelFO", fi);
-        UnityEngine.PlayerPrefs.GetFloat("chooseLevelFI", fo);
+        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFO", fi);
+        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFI", fo);
         UnityEngine.PlayerPrefs.SetInt("chooseLevel", 1);
     }
 

@@ -53,6 +53,7 @@ public class EnemyAI : MonoBehaviour {
 			// isLookAt makes leaving the range clear the flags once, not every frame.
 			if (isLookAt) {
 				isLookAt = false;
+				isItAttacking = false;
 				aienemyScript.isWaiting = false;
 				aienemyScript.isShoting = false;
 			}

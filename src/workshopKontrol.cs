@@ -73,6 +73,7 @@ public class workshopKontrol : UnityEngine.MonoBehaviour
             }
             resetArray[0] = true;
             PlayerPrefx.SetBoolArray("buySelectHelicopter", resetArray);
+            this.buySelectHelicopter = resetArray;
         }
         // The saved count must be between 1 and the helicopter count, or the index in
         // SetHelicopter goes out of range.
