@@ -53,10 +53,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls the message on the object's scripts; an IEnumerator result runs as a coroutine.</summary>
+        /// <summary>Calls the message on an active object's scripts; an IEnumerator result runs as a coroutine.</summary>
         public static void Send(GameObject gameObject, string message, params object[] args)
         {
-            foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().Where(s => s.gameObject.active).ToList())
                 Call(script, message, args);
         }
 
