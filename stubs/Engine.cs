@@ -56,8 +56,9 @@ namespace UnityEngine
         /// <summary>Calls the message on an active object's scripts; an IEnumerator result runs as a coroutine.</summary>
         public static void Send(GameObject gameObject, string message, params object[] args)
         {
-            foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().Where(s => s.gameObject.active).ToList())
-                Call(script, message, args);
+            if (gameObject.active)
+                foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().ToList())
+                    Call(script, message, args);
         }
 
         internal static void Run(MonoBehaviour owner, IEnumerator routine)

@@ -97,15 +97,7 @@ public class HangarTests : SceneTest
     {
         GameObject right = Button(true, false), left = Button(false, false);
         Engine.Play();
-        AudioSource[] clickAndSelect = Sources(right);
-        Engine.Send(right, "OnMouseEnter");
-        Assert.Equal(Color.green, Colour(right));
-        Assert.True(clickAndSelect[0].isPlaying);
-        Engine.Send(right, "OnMouseExit");
-        Assert.Equal(Color.white, Colour(right));
-        Engine.Send(right, "OnMouseDown");
-        Assert.Equal(Color.red, Colour(right));
-        Assert.True(clickAndSelect[1].isPlaying);
+        HoverLeaveAndClick(right);
         Assert.Equal("2/3", hangar.helicopterDesc[5].text);
         Engine.Send(left, "OnMouseDown");
         Assert.Equal("1/3", hangar.helicopterDesc[5].text);

@@ -15,16 +15,8 @@ public class MenuTests : SceneTest
         sound.clickSoundClip = Clip(0.2f);
         sound.selectSoundClip = Clip(1);
         Engine.Play();
-        AudioSource[] clickAndSelect = Sources(button);
         Assert.Equal("ON", sound.soundChoseText.text);
-        Engine.Send(button, "OnMouseEnter");
-        Assert.Equal(Color.green, Colour(button));
-        Assert.True(clickAndSelect[0].isPlaying);
-        Engine.Send(button, "OnMouseExit");
-        Assert.Equal(Color.white, Colour(button));
-        Engine.Send(button, "OnMouseDown");
-        Assert.Equal(Color.red, Colour(button));
-        Assert.True(clickAndSelect[1].isPlaying);
+        HoverLeaveAndClick(button);
         Engine.Frame(0.5f);
         Assert.Equal("ON", sound.soundChoseText.text);
         Engine.Frame(0.5f);

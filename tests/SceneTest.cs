@@ -27,9 +27,23 @@ public abstract class SceneTest
             Engine.Frame(frame);
     }
 
-    protected static AudioSource[] Sources(GameObject gameObject) => Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(s => s.gameObject == gameObject).ToArray();
-
-    protected static Color Colour(GameObject gameObject) => ((Renderer)gameObject.GetComponent(typeof(Renderer))).material.color;
+    /// <summary>
+    /// What the sound button and the hangar buttons share: hover turns the button green and plays its click
+    /// source, leaving turns it white, a click turns it red and plays its select source.
+    /// </summary>
+    protected static void HoverLeaveAndClick(GameObject button)
+    {
+        Material material = ((Renderer)button.GetComponent(typeof(Renderer))).material;
+        AudioSource[] clickAndSelect = Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(s => s.gameObject == button).ToArray();
+        Engine.Send(button, "OnMouseEnter");
+        Assert.Equal(Color.green, material.color);
+        Assert.True(clickAndSelect[0].isPlaying);
+        Engine.Send(button, "OnMouseExit");
+        Assert.Equal(Color.white, material.color);
+        Engine.Send(button, "OnMouseDown");
+        Assert.Equal(Color.red, material.color);
+        Assert.True(clickAndSelect[1].isPlaying);
+    }
 
     protected static string[] Names(System.Type type) => Object.FindObjectsOfType(type).Select(o => o.name).ToArray();
 
