@@ -5,7 +5,7 @@ using UnityScript.Lang;
 
 /// <summary>
 /// Sound on/off button. The choice is stored under "isSound" through PlayerPrefx, defaults to on,
-/// and is applied to every AudioSource in the scene.
+/// and is applied to every AudioSource in the scene; the helicopter sounds are muted with the rest but never unmuted here.
 /// </summary>
 [Serializable]
 public class optionSoundSelection : MonoBehaviour
@@ -47,10 +47,10 @@ public class optionSoundSelection : MonoBehaviour
         int len = tmp0.Length;
         for (; i < len; i++)
         {
-            if (RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "gazelle" || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "helicopter-landing-01"
-                || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "uh-60" || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "mil mi"
-                || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "apache_sound" || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "sea knight_sound"
-                || RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "cobra")
+            if (RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "gazelle" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "helicopter-landing-01"
+                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "uh-60" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "mil mi"
+                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "apache_sound" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "sea knight_sound"
+                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "cobra")
             {
                 tmp0[i].mute = false;
             }

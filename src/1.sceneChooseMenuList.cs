@@ -163,8 +163,8 @@ public class sceneChooseMenuList : MonoBehaviour
     {
         // Nothing is loaded here; the choice is only written under the chooseLevel keys.
         UnityEngine.PlayerPrefs.SetString("chooseLevelName", lvlName);
-        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFO", fi);
-        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFI", fo);
+        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFO", fo);
+        UnityEngine.PlayerPrefs.SetFloat("chooseLevelFI", fi);
         UnityEngine.PlayerPrefs.SetInt("chooseLevel", 1);
     }
 

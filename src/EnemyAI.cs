@@ -28,7 +28,7 @@ public class EnemyAI : MonoBehaviour {
 			aienemyScript = (aienemy)solderGameObject.gameObject.GetComponent(typeof(aienemy));
 
 		// eger dies state alan eleman olmadiginin kontorlunu yapiyoruz
-		if(!aienemyScript.isDying) {
+		if(!aienemyScript || !aienemyScript.isDying) {
 
 		// su anki pozisyonumuz  lookAtdistance bizim bakmamiz ve shooting animasyonu girmesi icin 
 		if(dist < lookAtDistance) {
@@ -42,7 +42,7 @@ public class EnemyAI : MonoBehaviour {
 		// bu adim isItAttacking false ise bekleme durumuna geciriyor
 		if(dist < lookAtDistance)
 		{
-			if(!isItAttacking)
+			if(!isItAttacking && aienemyScript)
 			{
 				aienemyScript.isWaiting = true;
 				aienemyScript.isShoting = false;
@@ -51,7 +51,7 @@ public class EnemyAI : MonoBehaviour {
 		else
 		{
 			// isLookAt makes leaving the range clear the flags once, not every frame.
-			if (isLookAt) {
+			if (isLookAt && aienemyScript) {
 				isLookAt = false;
 				isItAttacking = false;
 				aienemyScript.isWaiting = false;
@@ -66,7 +66,7 @@ public class EnemyAI : MonoBehaviour {
 
 
 		// bu adim ise isItAttack true ise ates ettiriyor
-		if (isItAttacking) {
+		if (isItAttacking && aienemyScript) {
 			aienemyScript.isWaiting = false;
 			aienemyScript.isShoting = true;
 		}

@@ -54,6 +54,19 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
+    public void EnemyThatIsNoSoldierTurnsToTheCharacterAndShoots()
+    {
+        new GameObject("character") { tag = "character" }.transform.position = new Vector3(50, 0, 0);
+        EnemyAI enemy = Add<EnemyAI>("enemy");
+        enemy.gun = new GameObject("gun");
+        Add<WeaponLauncher>(enemy.gun);
+        Engine.Play();
+        Engine.Frame(0.5f);
+        Assert.Equal(90, Yaw(enemy.transform), 3);
+        Assert.Equal(1, Projectiles(enemy.gun));
+    }
+
+    [Fact]
     public void WinkingLightIsLitForFlashLightSecondsEveryTimeDelay()
     {
         Light light = Add<Light>("light");

@@ -8,6 +8,8 @@ public class MenuTests : SceneTest
     public void SoundButtonHighlightsAndFlipsTheSettingOnceTheSelectClipHasPlayed()
     {
         AudioSource music = Add<AudioSource>("music");
+        AudioSource rotor = Add<AudioSource>("rotor");
+        rotor.clip = new AudioClip { name = "cobra" };
         GameObject button = new GameObject("sound button");
         Add<Renderer>(button);
         optionSoundSelection sound = Add<optionSoundSelection>(button);
@@ -27,6 +29,7 @@ public class MenuTests : SceneTest
         Wait(1);
         Assert.Equal("ON", sound.soundChoseText.text);
         Assert.False(music.mute);
+        Assert.True(rotor.mute);
         Assert.True(PlayerPrefx.GetBool("isSound", false));
     }
 
@@ -87,8 +90,8 @@ public class MenuTests : SceneTest
         Assert.Equal(4, PlayerPrefs.GetInt("bolumPassItem"));
         Assert.Equal(1, PlayerPrefs.GetInt("WarBolumSayisi"));
         Assert.Equal("War_2", PlayerPrefs.GetString("chooseLevelName"));
-        Assert.Equal(3f, PlayerPrefs.GetFloat("chooseLevelFO"));
-        Assert.Equal(1f, PlayerPrefs.GetFloat("chooseLevelFI"));
+        Assert.Equal(1f, PlayerPrefs.GetFloat("chooseLevelFO"));
+        Assert.Equal(3f, PlayerPrefs.GetFloat("chooseLevelFI"));
         Assert.Equal(1, PlayerPrefs.GetInt("chooseLevel"));
     }
 
