@@ -5,7 +5,8 @@ using UnityScript.Lang;
 
 /// <summary>
 /// Sound on/off button. The choice is stored under "isSound" through PlayerPrefx, defaults to on,
-/// and is applied to every AudioSource in the scene; the helicopter sounds are muted with the rest but never unmuted here.
+/// and is applied to every AudioSource in the scene; the helicopter sounds are muted with the rest
+/// but never unmuted here.
 /// </summary>
 [Serializable]
 public class optionSoundSelection : MonoBehaviour
