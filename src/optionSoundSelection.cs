@@ -30,30 +30,24 @@ public class optionSoundSelection : MonoBehaviour
     private AudioSource[] allAudioSources;
     public virtual void PauseAllAudio()
     {
-        int i = 0;
-        AudioSource[] tmp0 = allAudioSources;
-        int len = tmp0.Length;
-        for (; i < len; i++)
+        for (int i = 0; i < allAudioSources.Length; i++)
         {
             // Sources are muted rather than stopped, so they keep playing silently and are heard
             // again from their current position.
-            tmp0[i].mute = true;
+            allAudioSources[i].mute = true;
         }
     }
 
     public virtual void StartAllAudio()
     {
-        int i = 0;
-        AudioSource[] tmp0 = allAudioSources;
-        int len = tmp0.Length;
-        for (; i < len; i++)
+        for (int i = 0; i < allAudioSources.Length; i++)
         {
-            if (RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "gazelle" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "helicopter-landing-01"
-                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "uh-60" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "mil mi"
-                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "apache_sound" && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "sea knight_sound"
-                && RuntimeServices.op_Addition(tmp0[i].clip, string.Empty) != "cobra")
+            if (RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "gazelle" && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "helicopter-landing-01"
+                && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "uh-60" && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "mil mi"
+                && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "apache_sound" && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "sea knight_sound"
+                && RuntimeServices.op_Addition(allAudioSources[i].clip, string.Empty) != "cobra")
             {
-                tmp0[i].mute = false;
+                allAudioSources[i].mute = false;
             }
         }
     }
