@@ -108,7 +108,7 @@ public class workshopKontrol : UnityEngine.MonoBehaviour
         if (this.buySelectHelicopter[(this.selectedHelicopterCount - 1)])
         {
             UnityEngine.PlayerPrefs.SetInt("selectedHelicopterCount", this.selectedHelicopterCount);
-            yield return new UnityEngine.WaitForSeconds(((float)(1)));
+            yield return new UnityEngine.WaitForSeconds(1f);
             this._camera.active = false;
             this.menuCamera.active = true;
         }
@@ -123,7 +123,7 @@ public class workshopKontrol : UnityEngine.MonoBehaviour
                 PlayerPrefx.SetBoolArray("buySelectHelicopter", this.buySelectHelicopter);
                 UnityEngine.PlayerPrefs.SetInt("selectedHelicopterCount", this.selectedHelicopterCount);
                 this.helicopterDesc[8].active = true;
-                yield return new UnityEngine.WaitForSeconds(((float)(2)));
+                yield return new UnityEngine.WaitForSeconds(2f);
                 this.helicopterDesc[8].active = false;
                 // The label is set directly because SetHelicopter is not called again after a
                 // purchase.
@@ -131,7 +131,7 @@ public class workshopKontrol : UnityEngine.MonoBehaviour
                 yield break;
             }
             this.helicopterDesc[7].active = true;
-            yield return new UnityEngine.WaitForSeconds(((float)(2)));
+            yield return new UnityEngine.WaitForSeconds(2f);
             this.helicopterDesc[7].active = false;
         }
     }
@@ -143,7 +143,7 @@ public class workshopKontrol : UnityEngine.MonoBehaviour
     public virtual void SetHelicopter(int itemcount)
     {
         itemcount = (itemcount - 1);
-        if (((bool)(this.killingGameObject)))
+        if (this.killingGameObject)
         {
             UnityEngine.Object.Destroy(this.killingGameObject);
         }
