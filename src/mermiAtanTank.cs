@@ -67,8 +67,7 @@ public class mermiAtanTank : MonoBehaviour {
 
 	public void OnCollisionEnter(Collision col) { // eger carpisma varsa
 		
-		string s = null;
-		s = col.gameObject.tag;
+		string s = col.gameObject.tag;
 		Debug.LogError (string.Empty + s);
 
 		// Touching the character fires at once, outside the timer.

@@ -38,10 +38,8 @@ public class rotateMenuButton : MonoBehaviour
             }
             timeLeft = timeDelay;
         }
-        Vector3 donusX;
-        donusX = default(Vector3);
-        Vector3 donusY;
-        donusY = default(Vector3);
+        Vector3 donusX = default(Vector3);
+        Vector3 donusY = default(Vector3);
         if (isX)
         {
             donusX = new Vector3(1, 0, 0);

@@ -64,8 +64,7 @@ public class sceneChooseMenuList : MonoBehaviour
         }
         else
         {
-            bool[] newBlock;
-            newBlock = new bool[totalGameCount];
+            bool[] newBlock = new bool[totalGameCount];
             for (int i = 0; i < totalGameCount; i++)
             {
                 newBlock[i] = false;
@@ -178,10 +177,9 @@ public class sceneChooseMenuList : MonoBehaviour
             itemcount = 0;
         }
         gameCount.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(startGameCount, "/"), totalGameCount);
-        string[] item;
         // Each desc entry holds ';'-separated lines, one per descItem, so it must have no more
         // parts than descItem has entries.
-        item = desc[itemcount].Split(new char[]{";"[0]});
+        string[] item = desc[itemcount].Split(';');
         UnityEngine.Debug.LogError(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("blocklevel - ", startGameCount - 1), " : "), blockedLevel[startGameCount - 1]), " <-> "), itemcount));
         if (!blockedLevel[itemcount])
         {

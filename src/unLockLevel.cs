@@ -11,8 +11,7 @@ public class unLockLevel : MonoBehaviour
     public virtual void Start()
     {
         isConnect = new int[21];
-        int i;
-        for (i = 0; i < 21; i++)
+        for (int i = 0; i < isConnect.Length; i++)
         {
             if (i == 0 || i == 3)
             {
@@ -24,7 +23,7 @@ public class unLockLevel : MonoBehaviour
             }
         }
         string name = gameObject.name;
-        string[] parts = name.Split(new char[]{"_"[0]});
+        string[] parts = name.Split('_');
         int levelNumber = UnityBuiltins.parseInt(parts[2]);
         if (isConnect[levelNumber - 1] == 1)
         {
