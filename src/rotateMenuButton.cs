@@ -14,7 +14,7 @@ public class rotateMenuButton : MonoBehaviour
     public float timeDelay = 5f;
     public float timeLeft;
     public int speed = 5;
-    private bool ishareket = true;
+    private bool isForward = true;
     public virtual void Start()
     {
         timeLeft = timeDelay;
@@ -28,48 +28,48 @@ public class rotateMenuButton : MonoBehaviour
         }
         else
         {
-            if (ishareket)
+            if (isForward)
             {
-                ishareket = false;
+                isForward = false;
             }
             else
             {
-                ishareket = true;
+                isForward = true;
             }
             timeLeft = timeDelay;
         }
-        Vector3 donusX = default(Vector3);
-        Vector3 donusY = default(Vector3);
+        Vector3 swingForward = default(Vector3);
+        Vector3 swingBack = default(Vector3);
         if (isX)
         {
-            donusX = new Vector3(1, 0, 0);
-            donusY = new Vector3(-1, 0, 0);
+            swingForward = new Vector3(1, 0, 0);
+            swingBack = new Vector3(-1, 0, 0);
         }
         else
         {
             if (isY)
             {
-                donusX = new Vector3(0, 1, 0);
-                donusY = new Vector3(0, -1, 0);
+                swingForward = new Vector3(0, 1, 0);
+                swingBack = new Vector3(0, -1, 0);
             }
             else
             {
                 if (isZ)
                 {
-                    donusX = new Vector3(0, 0, 1);
-                    donusY = new Vector3(0, 0, -1);
+                    swingForward = new Vector3(0, 0, 1);
+                    swingBack = new Vector3(0, 0, -1);
                 }
             }
         }
-        if (ishareket)
+        if (isForward)
         {
             // speed is in degrees per second. For example, speed 5 with timeDelay 5 swings 25
             // degrees each way.
-            transform.Rotate(donusX * speed * Time.deltaTime);
+            transform.Rotate(swingForward * speed * Time.deltaTime);
         }
         else
         {
-            transform.Rotate(donusY * speed * Time.deltaTime);
+            transform.Rotate(swingBack * speed * Time.deltaTime);
         }
     }
 }
